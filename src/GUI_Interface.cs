@@ -1,0 +1,25 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class GUI_Interface : MonoBehaviour
+{
+	public Texture2D texture;
+
+	public Transform aiguille;
+
+	// Renders the Graphical User Interface
+	public void OnGUI()
+	{
+		GUI.Label(new Rect(0f, Screen.height - 140, 120f, 144f), this.texture);
+		// Fixed x of 103 for the needle; its y follows the screen height so it stays 50 units from
+		// the top value.
+		int x = 53 + 50;
+		Vector3 position = this.aiguille.position;
+		Vector3 vector = this.aiguille.position = new Vector3(x, position.y, position.z);
+		int height = Screen.height;
+		Vector3 position2 = this.aiguille.position;
+		Vector3 vector2 = this.aiguille.position = new Vector3(position2.x, height - 50, position2.z);
+	}
+	
+}
