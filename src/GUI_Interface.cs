@@ -21,5 +21,11 @@ public class GUI_Interface : MonoBehaviour
 		Vector3 position2 = this.aiguille.position;
 		Vector3 vector2 = this.aiguille.position = new Vector3(position2.x, height - 50, position2.z);
 	}
+
+	// Sent by moveairplane each frame: turns the needle to the angle on the dial, clockwise as it grows.
+	public void setAngle(float angle)
+	{
+		this.aiguille.eulerAngles = new Vector3(0f, 0f, -angle);
+	}
 	
 }

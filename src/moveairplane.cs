@@ -431,7 +431,7 @@ public class moveairplane : MonoBehaviour {
             // Only these tags pass a push from the plane; any other collision is still a crash.
             if(collision.transform.tag=="Pont" || collision.transform.tag=="Temple" ){
                 // To activate the object.
-                GameObject other = transform.collider.transform.parent.parent.gameObject;
+                GameObject other = collision.collider.transform.parent.parent.gameObject;
                 other.rigidbody.AddForce (transform.forward * 1000);
             }
             // Used to trigger a gameover.
