@@ -238,7 +238,6 @@ namespace UnityEngine
 		public static bool GetKey(string name) => Engine.Held.Contains(name);
 		public static bool GetKeyDown(string name) => Engine.Held.Contains(name) && !Engine.wasHeld.Contains(name);
 		public static bool GetKeyUp(string name) => !Engine.Held.Contains(name) && Engine.wasHeld.Contains(name);
-		public static bool GetKey(KeyCode key) => GetKey(Name(key));
 		public static bool GetKeyDown(KeyCode key) => GetKeyDown(Name(key));
 		public static bool GetKeyUp(KeyCode key) => GetKeyUp(Name(key));
 

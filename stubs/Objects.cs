@@ -91,8 +91,6 @@ namespace UnityEngine
 
 		public AudioSource audio => gameObject.GetComponent<AudioSource>();
 
-		public Collider collider => gameObject.GetComponent<Collider>();
-
 		public Component GetComponent(System.Type type) => gameObject.GetComponent(type);
 
 		public Component[] GetComponentsInChildren(System.Type type) => gameObject.GetComponentsInChildren(type);
