@@ -99,7 +99,7 @@ namespace Tests
 			Run("gameScene");
 			Transform arrow = At("direction");
 			Near((At("target1").position - arrow.position).normalized, arrow.forward, 2);
-			Assert.Contains("(sound) target1", Do(Climb.Concat(new[] { "run 300" }).ToArray()));
+			Assert.Contains("(sound) target1", Do(Then("run 300")));
 			Assert.False(At("target1").renderer.enabled);
 			Assert.True(At("target2").renderer.enabled);
 			string log = Do("run 800", "show");
