@@ -18,10 +18,10 @@ public class ChamboultouBall : MonoBehaviour {
 	public GameObject lancepierreElastic;
 
 	public void Update () {
-		if(Input.GetKeyDown(KeyCode.Mouse0)){
+		if(Input.GetKeyDown(KeyCode.Mouse0) && !launched){
 			isMouseDown=true;
 		}
-		if(Input.GetKeyUp(KeyCode.Mouse0)){
+		if(Input.GetKeyUp(KeyCode.Mouse0) && !launched){
 			isMouseDown = false;
 			Debug.Log(power);
 

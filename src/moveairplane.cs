@@ -85,8 +85,8 @@ public class moveairplane : MonoBehaviour {
 
         // --- Timer
         int ss = int.Parse(System.DateTime.Now.ToString("ss"));
-        // Seconds since midnight on a 12 hour clock; "hh" wraps at 12, so a run that crosses noon
-        // or midnight gives a negative elapsed time.
+        // Seconds on a 12 hour clock; "hh" wraps at 12, so Update takes the elapsed time modulo
+        // 12 hours and a run that crosses noon or midnight still counts on.
         int mm = int.Parse(System.DateTime.Now.ToString("mm"))*60;
         int hh = int.Parse(System.DateTime.Now.ToString("hh"))*3600;
         timerStart=ss+mm+hh;
@@ -134,7 +134,7 @@ public class moveairplane : MonoBehaviour {
         int mm = int.Parse(System.DateTime.Now.ToString("mm"));
         int hh = int.Parse(System.DateTime.Now.ToString("hh"));
         // Elapsed seconds, e.g. 125 gives mn 2 and sc 5, shown as "02:05".
-        int d=ss+mm*60+hh*3600 - timerStart;
+        int d=(ss+mm*60+hh*3600 - timerStart + 43200) % 43200;
         int sc=d % 60;
         int mn=(d - d % 60)/60;
 
@@ -182,7 +182,7 @@ public class moveairplane : MonoBehaviour {
             cam.audio.Play();
             // Runs once only, because gameover moves to 2 straight after; crashforce holds the
             // speed from the collision.
-            rigidbody.AddRelativeForce(rigidbody.velocity * crashforce);
+            rigidbody.AddForce(rigidbody.velocity * crashforce);
 
             Instantiate(Exploder,rigidbody.position,rigidbody.rotation);
 
@@ -221,10 +221,11 @@ public class moveairplane : MonoBehaviour {
 
             //**************** Initialisation des variables
             float height=0f;
-            // Converts world position to heightmap indices; this assumes the terrain sits at the
+            // Converts world position to heightmap indices, kept on the map (less the 2x2 block read
+            // below) when the plane flies past its edge; this assumes the terrain sits at the
             // world origin, because its own position is not subtracted.
-            int sTerrainxPosition = (int)Mathf.Floor(transform.position.x/terrain.terrainData.size.x*terrain.terrainData.heightmapWidth);
-            int sTerrainzPosition = (int)Mathf.Floor(transform.position.z/terrain.terrainData.size.z*terrain.terrainData.heightmapHeight);
+            int sTerrainxPosition = (int)Mathf.Clamp(Mathf.Floor(transform.position.x/terrain.terrainData.size.x*terrain.terrainData.heightmapWidth),0,terrain.terrainData.heightmapWidth-2);
+            int sTerrainzPosition = (int)Mathf.Clamp(Mathf.Floor(transform.position.z/terrain.terrainData.size.z*terrain.terrainData.heightmapHeight),0,terrain.terrainData.heightmapHeight-2);
             // GetHeights returns values normalized to 0..1, so multiplying by the terrain height
             // gives metres.
             height=(float)terrain.terrainData.GetHeights(sTerrainxPosition,sTerrainzPosition,2,2).GetValue(0,0) * terrain.terrainData.size.y*1;

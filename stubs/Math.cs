@@ -107,6 +107,7 @@ namespace UnityEngine
 		public static float Max(float a, float b) => MathF.Max(a, b);
 		public static float Round(float f) => MathF.Round(f);
 		public static float Floor(float f) => MathF.Floor(f);
+		public static float Clamp(float value, float min, float max) => Math.Clamp(value, min, max);
 	}
 
 	public static class Random

@@ -57,7 +57,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void PlaneTakesOffLevelsItselfFoldsItsGearAndItsShadowFollows()
+		public void PlaneTakesOffLevelsItselfFoldsItsGearItsShadowFollowsAndItFliesPastTheMapEdge()
 		{
 			Assert.DoesNotContain("(sound) plane", Run("gameScene", "run 50"));
 			Assert.Contains("(sound) plane", Do("hold left,up 20"));
@@ -67,6 +67,8 @@ namespace Tests
 			Assert.True(Plane.eulerAngles.x < 1 || Plane.eulerAngles.x > 359);
 			Assert.True(At("trainG").localRotation.z < -0.5f);
 			Assert.True((At("shadow").position - Plane.position).magnitude < 1);
+			Do("hold right 25", "run 1200");
+			Assert.True(Plane.position.x > 2000);
 		}
 
 		[Fact]

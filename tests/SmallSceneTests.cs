@@ -34,6 +34,10 @@ namespace Tests
 			Assert.Equal(0.19f, At("ball").localScale.x, 3);
 			Assert.True(ball.useGravity);
 			Assert.True(ball.velocity.z > 0);
+			float thrown = ball.velocity.z;
+			Do("hold mouse0 10");
+			Assert.Equal(0.19f, At("ball").localScale.x, 3);
+			Assert.Equal(thrown, ball.velocity.z);
 			Do("hold space 1");
 			Assert.False(ball.useGravity);
 			Near(new Vector3(0, 0, 0), ball.velocity);
