@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 [Serializable]
 public class GUIEnd : MonoBehaviour
@@ -29,7 +28,7 @@ public class GUIEnd : MonoBehaviour
 			// failure.
 			if (moveairplane.gameover == 0)
 			{
-				GUI.Label(new Rect(Mathf.Round(Screen.width / 2 - 90), Mathf.Round(Screen.height / 2 - 100), 180f, 200f), RuntimeServices.op_Addition("YEAH you've done it!\n Mission accomplished!\nTIME : ", userDatas.score), this.st);
+				GUI.Label(new Rect(Mathf.Round(Screen.width / 2 - 90), Mathf.Round(Screen.height / 2 - 100), 180f, 200f), "YEAH you've done it!\n Mission accomplished!\nTIME : " + userDatas.score, this.st);
 			}
 			else
 			{

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 [Serializable]
 public class GUIStart : MonoBehaviour
@@ -56,8 +55,8 @@ public class GUIStart : MonoBehaviour
 			GUI.Label(new Rect(0f, Screen.height - 141, 120f, 144f), this.texture_interface);
 			// The timer is drawn twice, offset by one pixel with two styles, giving a shadow under
 			// the text.
-			GUI.Label(new Rect(30f, Screen.height - 45 - 81 + 2, 200f, 300f), RuntimeServices.op_Addition(string.Empty, moveairplane.timer), this.st3);
-			GUI.Label(new Rect(29f, Screen.height - 45 - 80 + 2, 200f, 300f), RuntimeServices.op_Addition(string.Empty, moveairplane.timer), this.st2);
+			GUI.Label(new Rect(30f, Screen.height - 45 - 81 + 2, 200f, 300f), moveairplane.timer, this.st3);
+			GUI.Label(new Rect(29f, Screen.height - 45 - 80 + 2, 200f, 300f), moveairplane.timer, this.st2);
 		}
 	}
 

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 [Serializable]
 public class Missile : MonoBehaviour
@@ -25,8 +24,8 @@ public class Missile : MonoBehaviour
 
 	public void OnTriggerEnter(Collider collider)
 	{
-		Debug.Log(RuntimeServices.op_Addition("OnCollisionEnter(Missile Trigger : Collision) ", collider.name));
-		Debug.Log(RuntimeServices.op_Addition("OnCollisionEnter(Missile Trigger : Collision) ", collider.tag));
+		Debug.Log("OnCollisionEnter(Missile Trigger : Collision) " + collider.name);
+		Debug.Log("OnCollisionEnter(Missile Trigger : Collision) " + collider.tag);
 		if (collider.tag == "Pont" || collider.tag == "Temple")
 		{
 			// Assumes hit colliders tagged Pont or Temple sit two levels below an object with a

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 [Serializable]
 public class StartScene_GUIStart : MonoBehaviour
@@ -33,8 +32,8 @@ public class StartScene_GUIStart : MonoBehaviour
 			{
 				Screen.fullScreen = !Screen.fullScreen;
 			}
-			GUI.Label(new Rect(4f, 80f, 200f, 300f), RuntimeServices.op_Addition(string.Empty, moveairplane.timer));
-			GUI.Label(new Rect(4f, 100f, 200f, 300f), RuntimeServices.op_Addition(string.Empty, moveairplane.speed));
+			GUI.Label(new Rect(4f, 80f, 200f, 300f), moveairplane.timer);
+			GUI.Label(new Rect(4f, 100f, 200f, 300f), string.Empty + moveairplane.speed);
 			// The help and restart buttons show only while ok is false; pressing the help text
 			// sets ok and hides them.
 			if (!this.ok)

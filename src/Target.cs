@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 [Serializable]
 public class Target : MonoBehaviour
@@ -9,7 +8,7 @@ public class Target : MonoBehaviour
 
 	public void OnTriggerEnter(Collider other)
 	{
-		Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("TARGET >>>>>>>>>>>> OnTriggerEnter  ", other.name), " tag "), other.tag));
+		Debug.Log("TARGET >>>>>>>>>>>> OnTriggerEnter  " + other.name + " tag " + other.tag);
 		if (other.tag == "Airplane")
 		{
 			// DontRequireReceiver lets a nav object without checkTarget ignore the message.
