@@ -1,7 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
-using UnityScript.Lang;
 
 [Serializable]
 public class Ball : MonoBehaviour
@@ -38,13 +36,12 @@ public class Ball : MonoBehaviour
 
 	public void Awake()
 	{
-		Ball ball = this;
 		this.l_Renderer = (LineRenderer)base.GetComponent(typeof(LineRenderer));
 		// The vertex count must match the loop bound in CreatePoints, or SetPosition writes past
 		// the end; degreesPerSegment of zero throws on division. With 10 degrees per segment there
 		// are 37 points.
 		this.l_Renderer.SetVertexCount(360 / this.degreesPerSegment + 1);
-		ball.CreatePoints();
+		this.CreatePoints();
 	}
 
 	public void CreatePoints()
@@ -52,22 +49,22 @@ public class Ball : MonoBehaviour
 		float x = 0f;
 		float z = 0f;
 		float y = 0f;
-		Debug.Log(RuntimeServices.op_Addition("###", base.transform.position.x));
+		Debug.Log("###" + base.transform.position.x);
 		this.curAngle = 0f;
 		// Points step outward along the heading angleH while height follows a sine of half the
 		// swept angle, so 360 degrees traces one arch that rises and returns to the start height.
 		for (int i = 0; i < 360 / this.degreesPerSegment + 1; i++)
 		{
-			x = Mathf.Sin(this.angleH * 0.0174532924f) * (float)i * this.power / 40f + base.transform.position.x;
-			z = Mathf.Cos(this.angleH * 0.0174532924f) * (float)i * this.power / 40f + base.transform.position.z;
+			x = Mathf.Sin(this.angleH * Mathf.Deg2Rad) * i * this.power / 40f + base.transform.position.x;
+			z = Mathf.Cos(this.angleH * Mathf.Deg2Rad) * i * this.power / 40f + base.transform.position.z;
 			// At curAngle 180 the sine of 90 degrees is 1, so the peak sits power units above the
 			// object.
-			y = Mathf.Sin(this.curAngle / 2f * 0.0174532924f) * this.power + base.transform.position.y;
-			Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(base.transform.position.x, " ; "), base.transform.position.y), " ; "), base.transform.position.z));
-			Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(x, " ; "), y), " ; "), z));
-			Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition(i, " ; "), (float)((double)this.curAngle / 2.0)));
+			y = Mathf.Sin(this.curAngle / 2f * Mathf.Deg2Rad) * this.power + base.transform.position.y;
+			Debug.Log(base.transform.position.x + " ; " + base.transform.position.y + " ; " + base.transform.position.z);
+			Debug.Log(x + " ; " + y + " ; " + z);
+			Debug.Log(i + " ; " + this.curAngle / 2f);
 			this.l_Renderer.SetPosition(i, new Vector3(x, y, z));
-			this.curAngle += (float)this.degreesPerSegment;
+			this.curAngle += this.degreesPerSegment;
 		}
 	}
 
@@ -78,25 +75,19 @@ public class Ball : MonoBehaviour
 		// the body slows down gradually rather than stopping.
 		if (this.hitTheGround)
 		{
-			float num = this.rigidbody.velocity.x * 0.99f;
 			Vector3 velocity = base.rigidbody.velocity;
-			float x;
-			Vector3 vector = this.rigidbody.velocity = new Vector3(x = num, velocity.y, velocity.z);
-			float num2 = this.rigidbody.velocity.y * 0.99f;
+			this.rigidbody.velocity = new Vector3(velocity.x * 0.99f, velocity.y, velocity.z);
 			Vector3 velocity2 = base.rigidbody.velocity;
-			float y;
-			Vector3 vector2 = this.rigidbody.velocity = new Vector3(velocity2.x, y = num2, velocity2.z);
-			float num3 = this.rigidbody.velocity.z * 0.99f;
+			this.rigidbody.velocity = new Vector3(velocity2.x, velocity2.y * 0.99f, velocity2.z);
 			Vector3 velocity3 = base.rigidbody.velocity;
-			float z;
-			Vector3 vector3 = this.rigidbody.velocity = new Vector3(velocity3.x, velocity3.y, z = num3);
+			this.rigidbody.velocity = new Vector3(velocity3.x, velocity3.y, velocity3.z * 0.99f);
 		}
 	}
 
 	// Called when this collider/rigidbody has begun touching another rigidbody/collider.
 	public void OnCollisionEnter(Collision collision)
 	{
-		Debug.Log(RuntimeServices.InvokeBinaryOperator("op_Addition", "OnCollisionEnter(collision : Collision) ", RuntimeServices.GetProperty(collision.collider, "name")));
+		Debug.Log("OnCollisionEnter(collision : Collision) " + collision.collider.name);
 		// Any collision counts, not only the ground; the flag is never cleared.
 		this.hitTheGround = true;
 	}

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 [Serializable]
 public class test : MonoBehaviour
@@ -13,19 +12,13 @@ public class test : MonoBehaviour
 
 	private LineRenderer l_Renderer;
 
-	public test()
-	{
-		this.curAngle = 0f;
-	}
-
 	public void Awake()
 	{
-		test test = this;
 		this.l_Renderer = (LineRenderer)base.GetComponent(typeof(LineRenderer));
 		// Must agree with the loop bound below; degreesPerSegment must be nonzero and should
 		// divide 360 for the circle to close exactly.
 		this.l_Renderer.SetVertexCount(360 / this.degreesPerSegment + 1);
-		test.CreatePoints();
+		this.CreatePoints();
 	}
 
 	public void CreatePoints()
@@ -36,12 +29,12 @@ public class test : MonoBehaviour
 		for (int i = 0; i < 360 / this.degreesPerSegment + 1; i++)
 		{
 			// A circle of radius radialScale, shifted by half the radius on x and z.
-			x = Mathf.Sin(this.curAngle * 0.0174532924f) * this.radialScale + this.radialScale / 2f;
-			z = Mathf.Cos(this.curAngle * 0.0174532924f) * this.radialScale + this.radialScale / 2f;
+			x = Mathf.Sin(this.curAngle * Mathf.Deg2Rad) * this.radialScale + this.radialScale / 2f;
+			z = Mathf.Cos(this.curAngle * Mathf.Deg2Rad) * this.radialScale + this.radialScale / 2f;
 			y = 0f;
 			Debug.Log(new Vector3(x, z, y) * this.radialScale);
 			this.l_Renderer.SetPosition(i, new Vector3(x, z, y));
-			this.curAngle += (float)this.degreesPerSegment;
+			this.curAngle += this.degreesPerSegment;
 		}
 	}
 
