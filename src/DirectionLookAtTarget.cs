@@ -1,7 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
-using UnityScript.Lang;
 using Array = UnityScript.Lang.Array;
 
 [Serializable]
@@ -28,25 +26,19 @@ public class DirectionLookAtTarget : MonoBehaviour
 	{
 		this.isdead = false;
 		this.target = null;
-		Array componentsInChildren = (Array)(System.Array)this.targets.GetComponentsInChildren(typeof(Transform));
 		DirectionLookAtTarget.waypoints = new Array();
-		Transform transform;
-		System.Collections.IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(componentsInChildren);
-		while (enumerator.MoveNext())
+		foreach (Transform transform in this.targets.GetComponentsInChildren(typeof(Transform)))
 		{
-			transform = (Transform)RuntimeServices.Coerce(enumerator.Current, typeof(Transform));
 			// Skip the container's own transform, which GetComponentsInChildren also returns.
 			if (transform != this.targets.transform)
 			{
 				DirectionLookAtTarget.waypoints[DirectionLookAtTarget.waypoints.length] = transform;
-				UnityRuntimeServices.Update(enumerator, transform);
 				transform.renderer.enabled = false;
-				UnityRuntimeServices.Update(enumerator, transform);
 			}
 		}
 		// Only the current target is shown; all others were hidden above. Requires at least one
 		// child marker.
-		this.target = (Transform)RuntimeServices.Coerce(DirectionLookAtTarget.waypoints[DirectionLookAtTarget.currentWaypoint], typeof(Transform));
+		this.target = (Transform)DirectionLookAtTarget.waypoints[DirectionLookAtTarget.currentWaypoint];
 		this.target.renderer.enabled = true;
 		Debug.Log("Starter");
 		RenderSettings.fogColor = Color.grey;
@@ -59,9 +51,8 @@ public class DirectionLookAtTarget : MonoBehaviour
 	/// </summary>
 	public void checkTarget()
 	{
-		DirectionLookAtTarget directionLookAtTarget = this;
 		Debug.Log("Check Target ");
-		directionLookAtTarget.NavigateTowardsWaypoint();
+		this.NavigateTowardsWaypoint();
 	}
 
 	// Update is called once per frame
@@ -71,7 +62,7 @@ public class DirectionLookAtTarget : MonoBehaviour
 		{
 			return;
 		}
-		if (!(bool)this.target)
+		if (!this.target)
 		{
 			return;
 		}
@@ -80,33 +71,30 @@ public class DirectionLookAtTarget : MonoBehaviour
 		// Places this object sideways in proportion to screen width, e.g. 0.5 on a 600-pixel-wide
 		// screen.
 		width = width / 1200f;
-		float x;
 		Vector3 localPosition = base.transform.localPosition;
-		Vector3 vector = base.transform.localPosition = new Vector3(x = width, localPosition.y, localPosition.z);
+		base.transform.localPosition = new Vector3(width, localPosition.y, localPosition.z);
 	}
 
 	public void NavigateTowardsWaypoint()
 	{
-		Vector3 vector = base.transform.InverseTransformPoint(new Vector3(RuntimeServices.UnboxSingle(RuntimeServices.GetProperty(RuntimeServices.GetProperty(DirectionLookAtTarget.waypoints[DirectionLookAtTarget.currentWaypoint], "position"), "x")), RuntimeServices.UnboxSingle(RuntimeServices.GetProperty(RuntimeServices.GetProperty(DirectionLookAtTarget.waypoints[DirectionLookAtTarget.currentWaypoint], "position"), "y")), RuntimeServices.UnboxSingle(RuntimeServices.GetProperty(RuntimeServices.GetProperty(DirectionLookAtTarget.waypoints[DirectionLookAtTarget.currentWaypoint], "position"), "z"))));
-		Debug.Log(vector.magnitude);
+		Vector3 localTarget = base.transform.InverseTransformPoint(((Transform)DirectionLookAtTarget.waypoints[DirectionLookAtTarget.currentWaypoint]).position);
+		Debug.Log(localTarget.magnitude);
 		// A marker counts as reached within 350 units, measured from this object, not from the
 		// plane.
-		if (vector.magnitude < 350f)
+		if (localTarget.magnitude < 350f)
 		{
-			object @object = RuntimeServices.GetProperty(DirectionLookAtTarget.waypoints[DirectionLookAtTarget.currentWaypoint], "audio");
-			UnityRuntimeServices.Invoke(@object, "Play", new object[0], typeof(MonoBehaviour));
+			((Transform)DirectionLookAtTarget.waypoints[DirectionLookAtTarget.currentWaypoint]).audio.Play();
 			this.target.renderer.enabled = false;
 			DirectionLookAtTarget.currentWaypoint++;
 			// Past the last marker: record the time as score, level the plane, start the AI path
 			// at index 0, hand control away from the player and show the end screen.
-			if (!(DirectionLookAtTarget.currentWaypoint < DirectionLookAtTarget.waypoints.length))
+			if (DirectionLookAtTarget.currentWaypoint >= DirectionLookAtTarget.waypoints.length)
 			{
 				base.audio.Play();
 				DirectionLookAtTarget.currentWaypoint = 0;
 				userDatas.score = moveairplane.timer;
-				float x = 0f;
 				Quaternion rotation = this.plane.transform.rotation;
-				Quaternion quaternion = this.plane.transform.rotation = new Quaternion(x, rotation.y, rotation.z, rotation.w);
+				this.plane.transform.rotation = new Quaternion(0f, rotation.y, rotation.z, rotation.w);
 				this.plane.gameObject.SendMessage("raz_for_ai");
 				AI_tagets.currentWaypoint = 0;
 				moveairplane.manualControl = false;
@@ -114,7 +102,7 @@ public class DirectionLookAtTarget : MonoBehaviour
 				// Stops Update from aiming at targets after the mission ends.
 				this.isdead = true;
 			}
-			this.target = (Transform)RuntimeServices.Coerce(DirectionLookAtTarget.waypoints[DirectionLookAtTarget.currentWaypoint], typeof(Transform));
+			this.target = (Transform)DirectionLookAtTarget.waypoints[DirectionLookAtTarget.currentWaypoint];
 			this.target.renderer.enabled = true;
 		}
 	}
