@@ -1,13 +1,10 @@
 using System;
 using UnityEngine;
 
+/// <summary>
+/// Empty component with no fields or behaviour.
+/// </summary>
 [Serializable]
 public class CarControl : MonoBehaviour
 {
-	/// <summary>
-	/// Empty component with no fields or behaviour.
-	/// </summary>
-	public CarControl()
-	{
-	}
 }

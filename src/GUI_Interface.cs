@@ -14,12 +14,10 @@ public class GUI_Interface : MonoBehaviour
 		GUI.Label(new Rect(0f, Screen.height - 140, 120f, 144f), this.texture);
 		// Fixed x of 103 for the needle; its y follows the screen height so it stays 50 units from
 		// the top value.
-		int x = 53 + 50;
 		Vector3 position = this.aiguille.position;
-		Vector3 vector = this.aiguille.position = new Vector3(x, position.y, position.z);
-		int height = Screen.height;
+		this.aiguille.position = new Vector3(53 + 50, position.y, position.z);
 		Vector3 position2 = this.aiguille.position;
-		Vector3 vector2 = this.aiguille.position = new Vector3(position2.x, height - 50, position2.z);
+		this.aiguille.position = new Vector3(position2.x, Screen.height - 50, position2.z);
 	}
 
 	// Sent by moveairplane each frame: turns the needle to the angle on the dial, clockwise as it grows.

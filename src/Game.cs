@@ -14,8 +14,7 @@ public class Game : MonoBehaviour
 		// One missile per key release, spawned at the plane's position and facing.
 		if (Input.GetKeyUp("space"))
 		{
-			bool flag = true;
-			UnityEngine.Object @object = UnityEngine.Object.Instantiate(this.SlipPrefab, new Vector3(this.plane.position.x, this.plane.position.y, this.plane.position.z), this.plane.rotation);
+			UnityEngine.Object.Instantiate(this.SlipPrefab, this.plane.position, this.plane.rotation);
 		}
 	}
 	

@@ -13,17 +13,17 @@ public class WheelAlignment : MonoBehaviour
 	// Update is called once per frame
 	public void Update()
 	{
-		RaycastHit raycastHit = default(RaycastHit);
-		Vector3 vector = this.CorrespondingCollider.transform.TransformPoint(this.CorrespondingCollider.center);
+		RaycastHit raycastHit;
+		Vector3 wheelCenter = this.CorrespondingCollider.transform.TransformPoint(this.CorrespondingCollider.center);
 		// The ray reaches suspension length plus radius; on a hit the wheel rests one radius above
 		// the contact point, otherwise it hangs at full suspension travel.
-		if (Physics.Raycast(vector, -this.CorrespondingCollider.transform.up, out raycastHit, this.CorrespondingCollider.suspensionDistance + this.CorrespondingCollider.radius))
+		if (Physics.Raycast(wheelCenter, -this.CorrespondingCollider.transform.up, out raycastHit, this.CorrespondingCollider.suspensionDistance + this.CorrespondingCollider.radius))
 		{
 			base.transform.position = raycastHit.point + this.CorrespondingCollider.transform.up * this.CorrespondingCollider.radius;
 		}
 		else
 		{
-			base.transform.position = vector - this.CorrespondingCollider.transform.up * this.CorrespondingCollider.suspensionDistance;
+			base.transform.position = wheelCenter - this.CorrespondingCollider.transform.up * this.CorrespondingCollider.suspensionDistance;
 		}
 		base.transform.rotation = this.CorrespondingCollider.transform.rotation * Quaternion.Euler(this.RotationValue, this.CorrespondingCollider.steerAngle, 0f);
 		// rpm times 6 gives degrees per second, since one revolution is 360 degrees and a minute
